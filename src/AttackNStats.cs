@@ -21,8 +21,7 @@ public class AttackNStats : MonoBehaviour
 	
 	public void Start()
 	{
-		// This looks up "Player(Clone)" while the other scripts look up "(GJ)Player(Clone)".
-		move = GameObject.Find("Player(Clone)").GetComponent<Move>();
+		move = GameObject.Find("(GJ)Player(Clone)").GetComponent<Move>();
 		playerHealth = maxHealth;
 	}
 	public object playerSpeed;

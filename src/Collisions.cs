@@ -58,6 +58,8 @@ public class Collisions : MonoBehaviour
 			globalScript.hasFlashlight = true;
 			flashlight.active = true;
 			flashlightLight.active = true;
+			hudScript.showFlashlightInfo = true;
+			StartCoroutine(hudScript.ShowFlashlightInfo());
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 		if (other.tag == "MissilePickup")
@@ -75,6 +77,8 @@ public class Collisions : MonoBehaviour
 			globalScript.hasSpeedBoost = true;
 			speedBooster.active = true;
 			
+			hudScript.showSpeedInfo = true;
+			StartCoroutine(hudScript.ShowSpeedInfo());
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 		if (other.tag == "HoverBoostPickup")
@@ -82,6 +86,8 @@ public class Collisions : MonoBehaviour
 			print("4");
 			UnityEngine.Object.Instantiate(HoverPickupParticle, this.transform.position, Quaternion.identity);
 			globalScript.hasHoverBoost = true;
+			hudScript.showHoverInfo = true;
+			StartCoroutine(hudScript.ShowHoverInfo());
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
 		// Death only raises flags here; GlobalScript.Update sees playerDead and runs the respawn

@@ -130,8 +130,8 @@ public class HUD : MonoBehaviour
 	}
 
 	/// <summary>
-	/// These coroutines only clear their flag after five seconds; something else has to set it to
-	/// true.
+	/// These coroutines clear their flag after five seconds; Collisions sets it and starts them
+	/// when the pickup is taken.
 	/// </summary>
 	public IEnumerator ShowHoverInfo()
 	{

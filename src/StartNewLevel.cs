@@ -10,7 +10,7 @@ public class StartNewLevel : MonoBehaviour
 	public virtual void Start()
 	{
 		// The player must already exist under this name, or the next line throws.
-		player = GameObject.Find("Player(Clone)");
+		player = GameObject.Find("(GJ)Player(Clone)");
 		player.transform.position = startPoint.transform.position;
 	}
 
