@@ -79,7 +79,7 @@ namespace UnityEngine
 				Call(script, "OnGUI");
 			}
 			frame++;
-			time = frame * (double)Time.deltaTime;
+			time = frame * 0.02;
 			foreach (var due in destroyAt.Where(d => time >= d.due - 1e-6).ToList())
 			{
 				destroyAt.Remove(due);
