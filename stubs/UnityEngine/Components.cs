@@ -42,7 +42,7 @@ namespace UnityEngine
 	/// <summary>Engine.Frame moves the object by its velocity.</summary>
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		internal Vector3 velocity;
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{

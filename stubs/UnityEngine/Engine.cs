@@ -50,13 +50,15 @@ namespace UnityEngine
 		{
 			Input.NextFrame();
 			for (int i = 0; i < scene.Count; i++)
+			{
+				scene[i].Awaken();
 				foreach (var script in Scripts(scene[i]).Where(s => !s.started))
 				{
-					scene[i].Awaken();
 					script.started = true;
 					if (Call(script, "Start") is IEnumerator routine)
 						script.StartCoroutine(routine);
 				}
+			}
 			foreach (var script in scene.ToList().SelectMany(Scripts).Where(s => s.started && s.enabled))
 				Call(script, "Update");
 			foreach (var coroutine in coroutines.ToList())

@@ -74,7 +74,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Engine.Report(e, owner, "coroutine");
+				Engine.Report(e, owner, routine.GetType().Name);
 				done = true;
 			}
 			if (done)

@@ -94,7 +94,7 @@ namespace UnityEngine
 			get { return (Transform)components[0]; }
 		}
 
-		public bool activeInHierarchy
+		internal bool activeInHierarchy
 		{
 			get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
