@@ -100,15 +100,15 @@ namespace UnityEngine
 		// The scripts of an object that is active in the scene.
 		static IEnumerable<MonoBehaviour> Scripts(GameObject obj)
 		{
-			return obj.activeInHierarchy && !obj.destroyed ? obj.components.OfType<MonoBehaviour>().ToList() : Enumerable.Empty<MonoBehaviour>();
+			return obj.activeInHierarchy ? obj.components.OfType<MonoBehaviour>().ToList() : Enumerable.Empty<MonoBehaviour>();
 		}
 
 		static void Remove(GameObject obj)
 		{
 			obj.destroyed = true;
 			obj.transform.parent = null;
-			foreach (var part in scene.Where(o => o.transform.parent == obj.transform).ToList())
-				Remove(part);
+			foreach (Transform child in obj.transform)
+				Remove(child.gameObject);
 			scene.Remove(obj);
 		}
 
