@@ -37,7 +37,7 @@ public class GJMusic : MonoBehaviour {
     		fadeOut();
     	}
     	// track2Playing makes the switch to track 1 and its timer chain start only once, while
-    	// fadeIn keeps running every frame.
+    	// fadeIn keeps raising the volume every frame until death.
     	if(audio1Volume <= 0.1f)
 		{
 			if(track2Playing == false)
@@ -50,16 +50,18 @@ public class GJMusic : MonoBehaviour {
 			}
     		fadeIn();
 		}
-		// On death it fades out, then plays track 4. While the volume stays at or below 0.1 this
-		// restarts track 4 every frame, so track must have at least five entries.
+		// On death it fades out, then plays track 4 once, so track must have at least five entries.
 		if(dead == true)
 		{
 			fadeOut2();
 			if(audio2Volume <= 0.1f)
 			{
-				audio.clip = track[4];
-		        audio.Play();
-		        currentTrack = 4;
+				if(currentTrack != 4)
+				{
+					audio.clip = track[4];
+			        audio.Play();
+			        currentTrack = 4;
+				}
 				fadeIn2();
 			}
 		}
@@ -67,7 +69,7 @@ public class GJMusic : MonoBehaviour {
     
     public void fadeIn()
 	{
-		if(audio2Volume < 1.0f)
+		if(audio2Volume < 1.0f && dead == false)
 		{
 			// At 0.2 per second a full fade from 0 to 1 takes about five seconds.
 			audio2Volume += 0.2f*Time.deltaTime;
@@ -126,7 +128,7 @@ public class GJMusic : MonoBehaviour {
     {
     	// Wraps after track 3, so track 4 is reached only through the death path.
     	currentTrack += 1;
-    	if (currentTrack == 4)
+    	if (currentTrack >= 4)
     	{
     		currentTrack = 0;
     	}

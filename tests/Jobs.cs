@@ -245,10 +245,15 @@ public class Jobs : Play
 		Click(512, 400);
 		string printed = Run(300);
 		Assert.Same(music, Get<GJMusic>("AudioPlayer"));
-		string[] tracks = printed.Split('\n').Where(l => l.StartsWith("AudioPlayer plays")).Select(l => l.Split(' ')[2]).ToArray();
-		Assert.Equal(new[] { "Track1", "Track2", "Track3", "Track0" }, tracks);
+		Func<string, string[]> tracks = run => run.Split('\n').Where(l => l.StartsWith("AudioPlayer plays")).Select(l => l.Split(' ')[2]).ToArray();
+		Assert.Equal(new[] { "Track1", "Track2", "Track3", "Track0" }, tracks(printed));
 		Assert.Same(Player.transform, music.transform.parent);
 		Near(Find("PlayerCamera").transform.position, music.transform.position);
+		music.dead = true;
+		Assert.Equal(new[] { "Track4" }, tracks(Run(50)));
+		printed = Run(10);
+		Assert.DoesNotContain("Exception", printed);
+		Assert.Equal("Track4", tracks(printed).Last());
 	}
 
 	[Fact]
