@@ -136,13 +136,14 @@ public class Abilities : MonoBehaviour
 		hoverBoostReturnLight.active = true;
 		
 		// After hovering, gravity stays at one eighth (1875) for 1.5 seconds, then returns to
-		// full.
+		// the gravity zone's value.
 		moveScript.gravity = grav / 8;
 		StartCoroutine(HoverGravityResetDelay());
 	}
 	/// <summary>
 	/// boostsInUse counts overlapping delays, so only the last one still pending restores gravity,
-	/// and only if hover is not active again by then.
+	/// and only if hover is not active again by then. It restores the gravity zone's value (3000 in
+	/// a slow zone), less the 10000 that a running speed boost gives back when it ends.
 	/// </summary>
 	public IEnumerator HoverGravityResetDelay()
 	{
@@ -152,7 +153,7 @@ public class Abilities : MonoBehaviour
 		if(boostsInUse <= 0&&!hoverBoostInUse)
 		{
 			boostsInUse = 0;
-			moveScript.gravity = grav;
+			moveScript.gravity = (moveScript.gravityNormal ? grav : 3000) - (speedBoostOn ? 10000 : 0);
 			hoverBoostReturnLight.active = false;
 		}
 	}

@@ -96,6 +96,11 @@ public class Jobs : Play
 		Engine.Run(3);
 		Assert.Equal(50, move.speed);
 		Assert.Equal(15000, move.gravity);
+		Global.hasHoverBoost = true;
+		Press(KeyCode.E);
+		Hold(KeyCode.Space, 0.2f);
+		Engine.Run(4);
+		Assert.Equal(15000, move.gravity);
 	}
 
 	[Fact]
@@ -168,6 +173,11 @@ public class Jobs : Play
 		Assert.Equal(3000, move.gravity);
 		Enter("GravitySlow");
 		Assert.Equal(15000, move.gravity);
+		Enter("GravitySlow");
+		Global.hasHoverBoost = true;
+		Hold(KeyCode.Space, 0.2f);
+		Engine.Run(2);
+		Assert.Equal(3000, move.gravity);
 	}
 
 	[Fact]
