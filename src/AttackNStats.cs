@@ -15,6 +15,7 @@ public class AttackNStats : MonoBehaviour
 	public float maxHealth = 5;
 	public float playerHealth = 5;
 	public string justUpgraded = "";
+	public int upgradeNotifications = 0;
 	public GUISkin UpgradeNotification;
 	public Transform collisionParticle;
 	public Move move;
@@ -119,13 +120,18 @@ public class AttackNStats : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// An earlier coroutine can clear a newer notice early, because every upgrade starts its own
-	/// seven-second timer.
+	/// Every upgrade starts its own seven-second timer; upgradeNotifications counts them, so only
+	/// the last one clears the notice.
 	/// </summary>
 	public IEnumerator removeUpgradeNotification()
 	{
+		upgradeNotifications++;
 		yield return new WaitForSeconds(7);
-		justUpgraded = "";
+		upgradeNotifications--;
+		if(upgradeNotifications == 0)
+		{
+			justUpgraded = "";
+		}
 	}
 	
 	/// <summary>

@@ -36,6 +36,7 @@ public class AudioEffects : MonoBehaviour
 		aSource.clip = clip;
 		aSource.volume = vol;
 		aSource.pitch = pitch;
+		aSource.priority = priority;
 		aSource.Play();
 			 
 		// The returned source becomes invalid after this delay; callers should not hold on to it.
@@ -44,7 +45,6 @@ public class AudioEffects : MonoBehaviour
 	}
 	public void LaserOn(GameObject source) 
 	{
-		// Priority is passed through but never applied to the source.
 		var priority = 50;
 		int pitch = 1;
 		float vol = 99999f;

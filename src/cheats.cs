@@ -20,7 +20,7 @@ public class Cheats : MonoBehaviour
 	{
 		globalScript = GameObject.Find("GlobalObject").GetComponent<GlobalScript>();
 		// The player object is looked up only after four seconds; the flashlight and speed keys
-		// read colliderScript and fail if pressed before then.
+		// read colliderScript and do nothing if pressed before then.
 		yield return new WaitForSeconds(4);
 		colliderScript = GameObject.Find("(GJ)Player(Clone)").GetComponent<Collisions>();
 	}
@@ -30,13 +30,13 @@ public class Cheats : MonoBehaviour
 		if(Input.GetKeyDown(checkpoint5)&&Input.GetKey(alt)){globalScript.checkpointNumber = 5;}
 		if(Input.GetKeyDown(checkpoint7)&&Input.GetKey(alt)){globalScript.checkpointNumber = 7;}
 		if(Input.GetKeyDown(unlockHover)&&Input.GetKey(alt)){globalScript.hasHoverBoost = true;}
-		if(Input.GetKeyDown(unlockFlashlight)&&Input.GetKey(alt))
+		if(Input.GetKeyDown(unlockFlashlight)&&Input.GetKey(alt)&&colliderScript != null)
 		{
 			globalScript.hasFlashlight = true;
 			colliderScript.flashlight.active = true;
 			colliderScript.flashlightLight.active = true;
 		}
-		if(Input.GetKeyDown(unlockSpeed)&&Input.GetKey(alt))
+		if(Input.GetKeyDown(unlockSpeed)&&Input.GetKey(alt)&&colliderScript != null)
 		{
 			globalScript.hasSpeedBoost = true;
 			colliderScript.speedBooster.active = true;
