@@ -25,21 +25,21 @@ public class Collisions : MonoBehaviour
 	
 	/// <summary>
 	/// Looks up scene objects by name, so GlobalObject, PlayerCamera and AudioPlayer must exist
-	/// when this runs, or the casts and field writes below fail.
+	/// when this runs, or the lookups and field writes below fail.
 	/// </summary>
 	public virtual void Start()
 	{
-		this.globalScript = ((GlobalScript) (GameObject.Find("GlobalObject").GetComponent(typeof(GlobalScript))));
-		this.moveScript = ((Move) (this.transform.GetComponent(typeof(Move))));
-		this.hudScript = ((HUD) (GameObject.Find("PlayerCamera").GetComponent(typeof(HUD))));
+		this.globalScript = GameObject.Find("GlobalObject").GetComponent<GlobalScript>();
+		this.moveScript = this.transform.GetComponent<Move>();
+		this.hudScript = GameObject.Find("PlayerCamera").GetComponent<HUD>();
 		this.musicPlayer = GameObject.Find("AudioPlayer").transform;
-		this.musicScript = ((GJMusic) (GameObject.Find("AudioPlayer").GetComponent(typeof(GJMusic))));
-		this.audioEffectScript = ((AudioEffects) (GameObject.Find("AudioPlayer").GetComponent(typeof(AudioEffects))));
+		this.musicScript = GameObject.Find("AudioPlayer").GetComponent<GJMusic>();
+		this.audioEffectScript = GameObject.Find("AudioPlayer").GetComponent<AudioEffects>();
 		// Runs after musicScript and audioEffectScript are assigned above, because
 		// SetPlayerForMusic writes into both.
 		this.SetPlayerForMusic();
 		this.globalScript.player = this.transform.gameObject;
-		this.globalScript.moveScript = ((Move) (this.transform.GetComponent(typeof(Move))));
+		this.globalScript.moveScript = this.transform.GetComponent<Move>();
 	}
 	
 	

@@ -31,7 +31,7 @@ public class MenuHud : MonoBehaviour
 		w = standardResolutionX/100;
 		h = standardResolutionY/100;
 		
-		musicScript = ((GJMusic) (GameObject.Find("AudioPlayer").GetComponent(typeof(GJMusic))));
+		musicScript = GameObject.Find("AudioPlayer").GetComponent<GJMusic>();
 	}
 	
 	

@@ -18,8 +18,8 @@ public class Move : MonoBehaviour
 	{
 		// Start looks these up by exact scene name, so renaming either object or spawning a player
 		// under another name leaves the references null and Update throws.
-		globalScript = (GlobalScript)(GameObject.Find("GlobalObject").GetComponent(typeof(GlobalScript)));
-		abilityScript = (Abilities)(GameObject.Find("(GJ)Player(Clone)").GetComponent(typeof(Abilities)));
+		globalScript = GameObject.Find("GlobalObject").GetComponent<GlobalScript>();
+		abilityScript = GameObject.Find("(GJ)Player(Clone)").GetComponent<Abilities>();
 	}
 
 	public virtual void Update()
@@ -28,7 +28,7 @@ public class Move : MonoBehaviour
 		// also keeps its last state then.
 		if ((!isDead && globalScript.playerMoveAllowed))
 		{
-			CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
+			CharacterController characterController = GetComponent<CharacterController>();
 			if ((Input.GetKey(KeyCode.W)))
 			{
 				if (abilityScript.speedBoostOn)

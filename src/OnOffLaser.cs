@@ -16,7 +16,7 @@ public class OnOffLaser : MonoBehaviour
 		// The integer Range excludes the upper bound, giving a whole-second delay of 1 to 10 that
 		// overwrites the inspector value.
 		startDelay = UnityEngine.Random.Range(1,11);
-		audioEffectScript = (AudioEffects)(GameObject.Find("AudioPlayer").GetComponent(typeof(AudioEffects)));
+		audioEffectScript = GameObject.Find("AudioPlayer").GetComponent<AudioEffects>();
 		// Objects named with "Constant" never toggle and keep their initial state.
 		if ((!(gameObject.name.Contains("Constant"))))
 		{
