@@ -98,7 +98,7 @@ public class Collisions : MonoBehaviour
 			UnityEngine.Object.Instantiate(particleCrush, this.transform.position, Quaternion.identity);
 			this.globalScript.playerMoveAllowed = false;
 			globalScript.playerDead = true;
-			this.hudScript.deaths = (this.hudScript.deaths + 1);
+			this.hudScript.deaths = this.hudScript.deaths + 1;
 		}
 
 		
@@ -109,7 +109,7 @@ public class Collisions : MonoBehaviour
 			UnityEngine.Object.Instantiate(particleLaser, this.transform.position, Quaternion.identity);
 			this.globalScript.playerMoveAllowed = false;
 			globalScript.playerDead = true;
-			this.hudScript.deaths = (this.hudScript.deaths + 1);
+			this.hudScript.deaths = this.hudScript.deaths + 1;
 		}
 		
 		// Name checks run in order, 0 through 11, and the last match wins. A name containing "10"

@@ -14,7 +14,7 @@ public class MenuGUI : MonoBehaviour
 		GUI.color = Color.red;
 		// The button is centred horizontally, a third of the screen wide, starting three quarters
 		// down.
-		if ((GUI.Button(new Rect(Screen.width / 2 - Screen.width / 6,Screen.height / 2 + Screen.height / 4,Screen.width / 3,Screen.height / 5),"Enter the Shadows")))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 6,Screen.height / 2 + Screen.height / 4,Screen.width / 3,Screen.height / 5),"Enter the Shadows"))
 		{
 			Application.LoadLevel("ShadowChaser");
 		}

@@ -26,10 +26,10 @@ public class Move : MonoBehaviour
 	{
 		// Nothing moves while dead or while the global script forbids movement; the boost effect
 		// also keeps its last state then.
-		if ((!isDead && globalScript.playerMoveAllowed))
+		if (!isDead && globalScript.playerMoveAllowed)
 		{
 			CharacterController characterController = GetComponent<CharacterController>();
-			if ((Input.GetKey(KeyCode.W)))
+			if (Input.GetKey(KeyCode.W))
 			{
 				if (abilityScript.speedBoostOn)
 				{
@@ -44,11 +44,11 @@ public class Move : MonoBehaviour
 			{
 				abilityScript.speedBoostActive.active = false;
 			}
-			if ((Input.GetKey(KeyCode.A)))
+			if (Input.GetKey(KeyCode.A))
 			{
 				transform.Rotate(-Vector3.up * rotateSpeed * Time.deltaTime);
 			}
-			if ((Input.GetKey(KeyCode.D)))
+			if (Input.GetKey(KeyCode.D))
 			{
 				transform.Rotate(Vector3.up * rotateSpeed * Time.deltaTime);
 			}
@@ -58,7 +58,7 @@ public class Move : MonoBehaviour
 			// Gravity is scaled by deltaTime here and again in Move, so at 100 and 60 fps the
 			// downward step is about 0.03 units per frame, not an accumulated fall speed.
 			moveDirection.y -= gravity * Time.deltaTime;
-			characterController.Move((moveDirection * Time.deltaTime));
+			characterController.Move(moveDirection * Time.deltaTime);
 		}
 	}
 

@@ -15,15 +15,15 @@ public class MoveCrusher : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		Vector3 pointA = transform.position;
-		if ((moveDirection == "x"))
+		if (moveDirection == "x")
 		{
 			pointB = new Vector3(transform.position.x + distance,transform.position.y,transform.position.z);
 		}
-		if ((moveDirection == "y"))
+		if (moveDirection == "y")
 		{
 			pointB = new Vector3(transform.position.x,transform.position.y + distance,transform.position.z);
 		}
-		if ((moveDirection == "z"))
+		if (moveDirection == "z")
 		{
 			pointB = new Vector3(transform.position.x,transform.position.y,transform.position.z + distance);
 		}
@@ -42,7 +42,7 @@ public class MoveCrusher : MonoBehaviour
 		// time must be nonzero; for 1 second at 60 fps each frame adds about 0.017.
 		float rate = 1 / time;
 		// i can pass 1 on the last frame; Lerp clamps, so the object stops exactly at endPos.
-		while((i < 1))
+		while(i < 1)
 		{
 			i += Time.deltaTime * rate;
 			thisTransform.position = Vector3.Lerp(startPos,endPos,i);

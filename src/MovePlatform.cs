@@ -15,15 +15,15 @@ public class MovePlatform : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		Vector3 pointA = transform.position;
-		if ((moveDirection == "x"))
+		if (moveDirection == "x")
 		{
 			pointB = new Vector3(transform.position.x + distance,transform.position.y,transform.position.z);
 		}
-		if ((moveDirection == "y"))
+		if (moveDirection == "y")
 		{
 			pointB = new Vector3(transform.position.x,transform.position.y + distance,transform.position.z);
 		}
-		if ((moveDirection == "z"))
+		if (moveDirection == "z")
 		{
 			pointB = new Vector3(transform.position.x,transform.position.y,transform.position.z + distance);
 		}
@@ -40,7 +40,7 @@ public class MovePlatform : MonoBehaviour
 		float i = 0;
 		float rate = 1 / time;
 		// Lerp clamps, so an overshooting final step still lands exactly on endPos.
-		while((i < 1))
+		while(i < 1)
 		{
 			i += Time.deltaTime * rate;
 			thisTransform.position = Vector3.Lerp(startPos,endPos,i);

@@ -18,7 +18,7 @@ public class OnOffLaser : MonoBehaviour
 		startDelay = UnityEngine.Random.Range(1,11);
 		audioEffectScript = GameObject.Find("AudioPlayer").GetComponent<AudioEffects>();
 		// Objects named with "Constant" never toggle and keep their initial state.
-		if ((!(gameObject.name.Contains("Constant"))))
+		if (!gameObject.name.Contains("Constant"))
 		{
 			InvokeRepeating("OnOff",startDelay,betweenDelay);
 		}
@@ -26,7 +26,7 @@ public class OnOffLaser : MonoBehaviour
 
 	public virtual void OnOff()
 	{
-		if ((on == true))
+		if (on == true)
 		{
 			on = false;
 			laserParticle.active = false;
@@ -34,7 +34,7 @@ public class OnOffLaser : MonoBehaviour
 		}
 		else
 		{
-			if ((on == false))
+			if (on == false)
 			{
 				on = true;
 				laserParticle.active = true;

@@ -13,11 +13,11 @@ public class RotateLaser : MonoBehaviour
 	{
 		// The name decides the speed: "Fast" objects turn 50 degrees per second backwards, others
 		// 10 forwards.
-		if ((gameObject.name.Contains("Fast")))
+		if (gameObject.name.Contains("Fast"))
 		{
 			transform.Rotate(0,-50 * Time.deltaTime,0);
 		}
-		if ((!(gameObject.name.Contains("Fast"))))
+		if (!gameObject.name.Contains("Fast"))
 		{
 			transform.Rotate(0,10 * Time.deltaTime,0);
 		}

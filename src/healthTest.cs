@@ -30,7 +30,7 @@ public class healthTest : MonoBehaviour
 	public virtual void Update()
 	{
 		// Only non-negative lengths are applied to the bar width.
-		if ((healthBarLength >= 0))
+		if (healthBarLength >= 0)
 		{
 			size.x = healthBarLength;
 		}
