@@ -67,15 +67,13 @@ public class Move : MonoBehaviour
 		// checkpointNumber + 1 must be a valid index; on the last checkpoint this goes out of
 		// range.
 		transform.LookAt(globalScript.checkpoints[globalScript.checkpointNumber + 1].transform);
-		int rotateX = 0;
 		Quaternion myRotation = transform.rotation;
 		// Zeroing raw quaternion x and z leaves an unnormalised rotation, which Unity renormalises
 		// on assignment, keeping only the yaw toward the checkpoint.
-		myRotation.x = rotateX;
+		myRotation.x = 0;
 		transform.rotation = myRotation;
-		int rotateZ = 0;
 		Quaternion myRotation2 = transform.rotation;
-		myRotation2.z = rotateZ;
+		myRotation2.z = 0;
 		transform.rotation = myRotation2;
 	}
 }
