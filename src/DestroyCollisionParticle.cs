@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class DestroyCollisionParticle : MonoBehaviour
 {
-    public DestroyCollisionParticle()
-    {
-    }
-
     /// <summary>
     /// Unity runs this Start as a coroutine; waiting blocks nothing.
     /// </summary>
@@ -22,9 +18,5 @@ public class DestroyCollisionParticle : MonoBehaviour
     public virtual void Kill()
     {
         Destroy(gameObject);
-    }
-
-    public virtual void Main()
-    {
     }
 }
